@@ -52,6 +52,48 @@ namespace plugins {
         }
 
         /// <summary>
+        /// Envia lote de RPS para processamento: o RPS vira DPS, vai comprimido ao serviço e a chave de acesso
+        /// devolvida é o protocolo que BeltaroConsultarLoteRps consulta depois
+        /// </summary>
+        /// <param name="envio">Objeto com a lista de RPS para envio</param>
+        /// <param name="url">Endereço URL para qual o envio será efetuado</param>
+        /// <param name="certificado">Certificado digital para transmissão</param>
+        /// <param name="resposta">Retorna o resultado da operação em XML</param>
+        public void BeltaroEnviarLoteRps(BeltaroEnviarLoteRpsEnvio envio, string url, X509Certificate2 certificado, ref string resposta) {
+            Log.WriteLine("plugin_bellato_rtc BeltaroEnviarLoteRps " + VERSAO);
+            ImprimeNovasTagsServicoIBSCBS(envio);
+            for (int i = 0; i < envio.EnviarLoteRpsEnvio.LoteRps.QuantidadeRps; i++) {
+                ImprimeNovasTagsValorIBSCBS(envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[i].InfDeclaracaoPrestacaoServico);
+            }
+
+            TCDPS dps = ConverteEnviarLoteRpsEnvio_DPS(envio, envio.EnviarLoteRpsEnvio);
+            XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
+            ns.Add("", NAMESPACE);
+            MemoryStream xml = new MemoryStream();
+            new XmlSerializer(typeof(TCDPS)).Serialize(xml, dps, ns);
+            Log.WriteLine("DPS: \n" + Encoding.UTF8.GetString(xml.ToArray()));
+
+            String json = "{\"dpsXmlGZipB64\":\"" + Convert.ToBase64String(Zip(xml.ToArray())) + "\"}";
+            resposta = Transmite(url, certificado, "POST", json);
+            Log.WriteLine("RESPOSTA TRANSMITE \n" + resposta);
+
+            // Only an answer that carries the access key is a note issued. The key is the lot's protocol.
+            if (resposta.Contains("chaveAcesso")) {
+                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(nfse_jales_integracao.Modelo.ChaveAcesso));
+                MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(resposta));
+                nfse_jales_integracao.Modelo.ChaveAcesso resultado = (nfse_jales_integracao.Modelo.ChaveAcesso)serializer.ReadObject(ms);
+
+                resposta = "<EnviarLoteRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><NumeroLote>" +
+                    envio.EnviarLoteRpsEnvio.LoteRps.NumeroLote + "</NumeroLote><DataRecebimento>" + resultado.getDataHoraProcessamento() + "</DataRecebimento><Protocolo>" + resultado.getChaveAcesso() + "</Protocolo></EnviarLoteRpsResposta>";
+            }
+            else {
+                resposta = "<EnviarLoteRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + resposta + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></EnviarLoteRpsResposta>";
+            }
+
+            Log.WriteLine("RESPOSTA \n" + resposta);
+        }
+
+        /// <summary>
         /// NÃO DISPONÍVEL
         /// Envia lote de RPS sincrono para processamento
         /// </summary>
@@ -288,7 +330,7 @@ else {
                 // series "1" and number "42" give "DPS1234567212345678000199" + "00001" +
                 // "000000000000042". PadLeft never shortens, so longer series or numbers keep
                 // their full length.
-                dest.infDPS.Id = "DPS" + envio.ComplementoLote.DadosPrestador.Endereco.CodigoMunicipio + "2" + orig.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Prestador.CpfCnpj.Item + orig.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Serie.PadLeft(5, '0') + orig.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Numero.PadLeft(15, '0');
+                dest.infDPS.Id = "DPS" + envio.ComplementoLote.DadosPrestador.Endereco.CodigoMunicipio + "2" + orig.LoteRps.ListaRps[i].InfDeclaracaoPrestacaoServico.Prestador.CpfCnpj.Item + orig.LoteRps.ListaRps[i].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Serie.PadLeft(5, '0') + orig.LoteRps.ListaRps[i].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Numero.PadLeft(15, '0');
                 // The key is written to disk before the rest of the DPS is filled in. If a later
                 // step in this iteration throws, the file still records the key. SelecionaChaveDPS
                 // reads it back from the same path.
@@ -1232,6 +1274,20 @@ else {
             }
 
             return retorno;
+        }
+
+        /// <summary>
+        /// Comprime os dados em gzip
+        /// </summary>
+        /// <param name="bytes">byte[] com os dados para comprimir</param>
+        /// <returns>Dados comprimidos em gzip</returns>
+        private byte[] Zip(byte[] bytes) {
+            using (MemoryStream output = new MemoryStream()) {
+                using (GZipStream cstream = new GZipStream(output, CompressionMode.Compress)) {
+                    cstream.Write(bytes, 0, bytes.Length);
+                }
+                return output.ToArray();
+            }
         }
 
         /// <summary>
