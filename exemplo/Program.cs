@@ -2,8 +2,11 @@
 // envelope of the chosen operation from an XML file, calls the operation with the URL given and prints the answer.
 using System;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 using nfsecomum;
+using nfsetipos;
 
 namespace exemplo {
     public static class Program {
@@ -31,7 +34,9 @@ namespace exemplo {
                         resposta = "producao: " + resposta + Environment.NewLine + "homologacao: " + homologacao;
                         break;
                     case "EnviarLoteRps" when arquivo != null:
-                        plugin.BeltaroEnviarLoteRps(Le<BeltaroEnviarLoteRpsEnvio>(arquivo), args[2], null, ref resposta);
+                        BeltaroEnviarLoteRpsEnvio lote = Le<BeltaroEnviarLoteRpsEnvio>(arquivo);
+                        plugin.BeltaroEnviarLoteRps(lote, args[2], null, ref resposta);
+                        GuardaChave(lote, resposta);
                         break;
                     case "EnviarLoteRpsSincrono" when arquivo != null:
                         plugin.BeltaroEnviarLoteRpsSincrono(Le<BeltaroEnviarLoteRpsEnvio>(arquivo), args[2], null, 1, 0, ref resposta);
@@ -61,6 +66,19 @@ namespace exemplo {
             }
             Console.WriteLine(resposta);
             return 0;
+        }
+
+        /// <summary>
+        /// Como o host, guarda a chave de acesso da nota emitida em controle\&lt;cnpj&gt;.&lt;numero&gt;.&lt;serie&gt;, onde
+        /// BeltaroConsultarNfseRps a lê. O DPS enviado é o do último RPS do lote.
+        /// </summary>
+        private static void GuardaChave(BeltaroEnviarLoteRpsEnvio lote, string resposta) {
+            string chave = (string)XElement.Parse(resposta).Element(XName.Get("Protocolo", "http://www.abrasf.org.br/nfse.xsd"));
+            if (chave == null)
+                return;
+            tcInfDeclaracaoPrestacaoServico rps = lote.EnviarLoteRpsEnvio.LoteRps.ListaRps.Last().InfDeclaracaoPrestacaoServico;
+            Directory.CreateDirectory("controle");
+            File.WriteAllText("controle\\" + rps.Prestador.CpfCnpj.Item + "." + rps.Rps.IdentificacaoRps.Numero.TrimEnd() + "." + rps.Rps.IdentificacaoRps.Serie.TrimEnd(), chave);
         }
 
         private static T Le<T>(string arquivo) {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using nfsecomum;
@@ -12,7 +13,9 @@ namespace testes {
 
         [Fact]
         public void EnviaLoteEConsultaPeloProtocolo() {
-            XElement envio = Envia(Novo());
+            BeltaroEnviarLoteRpsEnvio lote = Novo();
+            Rps(lote).OptanteSimplesNacional = 1;
+            XElement envio = Envia(lote);
             string protocolo = (string)envio.Element(ABRASF + "Protocolo");
             Assert.Equal(50, protocolo.Length);
 
@@ -22,6 +25,7 @@ namespace testes {
             Assert.Equal((string)nota.Descendants(NFSE + "nNFSe").Single(), (string)consulta.Descendants(ABRASF + "Numero").First());
             Assert.Equal(protocolo, (string)consulta.Descendants(ABRASF + "CodigoVerificacao").Single());
             Assert.Equal(protocolo, (string)consulta.Descendants(ABRASF + "ChaveNfse").Single());
+            Assert.Equal("1", (string)consulta.Descendants(ABRASF + "OptanteSimplesNacional").Single());
 
             XElement desconhecido = ConsultaLote(new string('9', 50));
             Assert.Equal("3", (string)desconhecido.Element(ABRASF + "Situacao"));
@@ -29,18 +33,24 @@ namespace testes {
         }
 
         [Fact]
-        public void ConsultaNfseRpsPelaUrlDaChave() {
+        public void ConsultaNfseRpsPelaChaveGuardadaPeloHost() {
             BeltaroEnviarLoteRpsEnvio lote = Novo();
+            tcIdentificacaoRps rps = Rps(lote).Rps.IdentificacaoRps;
             string chave = (string)Envia(lote).Element(ABRASF + "Protocolo");
+            Directory.CreateDirectory("controle");
+            File.WriteAllText("controle\\11222333000181." + rps.Numero + "." + rps.Serie, chave);
             BeltaroConsultarNfseRpsEnvio envio = new BeltaroConsultarNfseRpsEnvio { ConsultarNfseRpsEnvio = new ConsultarNfseRpsEnvio {
-                IdentificacaoRps = Rps(lote).Rps.IdentificacaoRps, Prestador = Rps(lote).Prestador } };
+                IdentificacaoRps = rps, Prestador = Rps(lote).Prestador } };
+            BeltaroConsultarNfseRpsEnvio semChave = new BeltaroConsultarNfseRpsEnvio { ConsultarNfseRpsEnvio = new ConsultarNfseRpsEnvio {
+                IdentificacaoRps = Rps(Novo()).Rps.IdentificacaoRps, Prestador = Rps(lote).Prestador } };
             string resposta = "", erro = "";
-            Plugin.BeltaroConsultarNfseRps(envio, Url + "/" + chave, null, ref resposta);
-            Plugin.BeltaroConsultarNfseRps(envio, Url + "/" + new string('8', 50), null, ref erro);
+            Plugin.BeltaroConsultarNfseRps(envio, Url, null, ref resposta);
+            Plugin.BeltaroConsultarNfseRps(semChave, Url, null, ref erro);
 
             XElement comp = XElement.Parse(resposta).Element(ABRASF + "CompNfse");
             Assert.Equal(chave, (string)comp.Descendants(ABRASF + "CodigoVerificacao").Single());
-            Assert.Equal(Rps(lote).Rps.IdentificacaoRps.Numero, (string)comp.Descendants(ABRASF + "IdentificacaoRps").Single().Element(ABRASF + "Numero"));
+            Assert.Equal(rps.Numero, (string)comp.Descendants(ABRASF + "IdentificacaoRps").Single().Element(ABRASF + "Numero"));
+            Assert.Equal("2", (string)comp.Descendants(ABRASF + "OptanteSimplesNacional").Single());
             XElement mensagem = XElement.Parse(erro).Descendants(ABRASF + "MensagemRetorno").Single();
             Assert.Equal("E99", (string)mensagem.Element(ABRASF + "Codigo"));
             Assert.NotNull(mensagem.Element(ABRASF + "Correcao"));

@@ -1,11 +1,14 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using nfsecomum;
 using nfsetipos;
 using plugin_bellato_rtc;
 using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace testes {
 
@@ -34,6 +37,14 @@ namespace testes {
 
         [Fact]
         public void PaisPeloCodigoBacen() {
+            // Sem a tabela na pasta corrente a leitura falha, e a chamada seguinte, com a tabela, a lê
+            typeof(Pais).GetField("_paises", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            File.Move("CodPaisesBacenIBGE.txt", "CodPaisesBacenIBGE.bak");
+            try {
+                Assert.Throws<FileNotFoundException>(() => Pais.ObterPaises());
+            } finally {
+                File.Move("CodPaisesBacenIBGE.bak", "CodPaisesBacenIBGE.txt");
+            }
             Assert.Equal("AF", Pais.ObterPorCodigoBacen("132").Sigla2);
             Assert.Null(Pais.ObterPorCodigoBacen("9999"));
             Assert.Null(Pais.ObterPorCodigoBacen(""));

@@ -15,14 +15,14 @@ namespace plugin_bellato_rtc
         public string CodigoIBGE { get;set;}
 
         /// <summary>
-        /// The file is read only on the first call; later calls return the same cached list.
+        /// The file is read until a call succeeds; later calls return the same cached list.
         /// </summary>
         public static List<Pais> ObterPaises()
         {
             if (_paises != null)
                 return _paises;
 
-            _paises = new List<Pais>();
+            List<Pais> paises = new List<Pais>();
 
             // A relative path, so the file is looked up in the process's current working
             // directory.
@@ -56,10 +56,11 @@ namespace plugin_bellato_rtc
                         CodigoIBGE = partes[4].Trim()
                     };
 
-                    _paises.Add(pais);
+                    paises.Add(pais);
                 }
             }
 
+            _paises = paises;
             return _paises;
         }
 

@@ -87,7 +87,7 @@ namespace plugins {
                     envio.EnviarLoteRpsEnvio.LoteRps.NumeroLote + "</NumeroLote><DataRecebimento>" + resultado.getDataHoraProcessamento() + "</DataRecebimento><Protocolo>" + resultado.getChaveAcesso() + "</Protocolo></EnviarLoteRpsResposta>";
             }
             else {
-                resposta = "<EnviarLoteRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + resposta + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></EnviarLoteRpsResposta>";
+                resposta = "<EnviarLoteRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + System.Security.SecurityElement.Escape(resposta) + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></EnviarLoteRpsResposta>";
             }
 
             Log.WriteLine("RESPOSTA \n" + resposta);
@@ -156,11 +156,11 @@ namespace plugins {
                 String opSimpNacional = objetoNFSe.infNFSe.DPS.infDPS.prest.regTrib.opSimpNac.ToString();
                 String SimpNacional = "";
                 switch (opSimpNacional) {
-                    case "Item1":
+                    case "NaoOptanteOptante":
                         SimpNacional = "2";
                         break;
                     default:
-                        SimpNacional = "2";
+                        SimpNacional = "1";
                         break;
                 }
                 // Skips the first three characters of the Id and keeps the next 50. An Id shorter
@@ -183,8 +183,8 @@ namespace plugins {
             else {
 
                     // Any answer without the compressed note is wrapped as a Situacao 3 reply with
-                    // code E99. The raw service text becomes the message.
-                    resposta = "<ConsultarLoteRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><Situacao>3</Situacao><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + resposta + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarLoteRpsResposta>";
+                    // code E99. The service text, XML-escaped, becomes the message.
+                    resposta = "<ConsultarLoteRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><Situacao>3</Situacao><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + System.Security.SecurityElement.Escape(resposta) + "</Mensagem></MensagemRetorno></ListaMensagemRetorno></ConsultarLoteRpsResposta>";
 
             }
 
@@ -227,9 +227,8 @@ namespace plugins {
                 Log.WriteLine(e.Message);
             }
            
-            // The URL is used exactly as received. Unlike the lot query, nothing is appended to
-            // it.
-            resposta = TransmiteGET(url, certificado);
+            // As in the lot query, the access key read from disk is appended as a path segment.
+            resposta = TransmiteGET(url + "/" + chave_acesso, certificado);
             Log.WriteLine("RESPOSTA TRANSMITE \n" + resposta);
             if (resposta.Contains("nfseXmlGZipB64")) {
                 nfse_jales_integracao.Modelo.ChaveAcesso resultado = new nfse_jales_integracao.Modelo.ChaveAcesso();
@@ -254,11 +253,11 @@ namespace plugins {
                 String opSimpNacional = objetoNFSe.infNFSe.DPS.infDPS.prest.regTrib.opSimpNac.ToString();
                 String SimpNacional = "";
                 switch (opSimpNacional) {
-                    case "Item1":
+                    case "NaoOptanteOptante":
                         SimpNacional = "2";
                         break;
                     default:
-                        SimpNacional = "2";
+                        SimpNacional = "1";
                         break;
                 }
                 // Same rule as the lot query: the first three characters of the Id are dropped and
@@ -277,7 +276,7 @@ namespace plugins {
 else {
                 // Answers without the compressed note become an E99 message. A correction hint
                 // points to the integrator log.
-                resposta = "<ConsultarNfseRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + resposta + "</Mensagem><Correcao>Verficiar Log do integrador para identificar erro.</Correcao></MensagemRetorno></ListaMensagemRetorno></ConsultarNfseRpsResposta>";
+                resposta = "<ConsultarNfseRpsResposta xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno><MensagemRetorno><Codigo>E99</Codigo><Mensagem>" + System.Security.SecurityElement.Escape(resposta) + "</Mensagem><Correcao>Verficiar Log do integrador para identificar erro.</Correcao></MensagemRetorno></ListaMensagemRetorno></ConsultarNfseRpsResposta>";
             }
 
             Log.WriteLine("RESPOSTA \n" + resposta);
@@ -555,10 +554,10 @@ else {
                     dest.infDPS.toma.end.xCpl = declaracao.Tomador.Endereco.Complemento;
                     dest.infDPS.toma.end.xBairro = declaracao.Tomador.Endereco.Bairro;
 
-                    // Only the exact upper-case "EX" selects the foreign address. Any other state
+                    // Only "EX", in any letter case, selects the foreign address. Any other state
                     // gets a national address with the CEP padded to 8 digits, so "1234567"
                     // becomes "01234567".
-                    if (!declaracao.Tomador.Endereco.Uf.Equals("EX")) {
+                    if (!declaracao.Tomador.Endereco.Uf.Equals("EX", StringComparison.OrdinalIgnoreCase)) {
                         TCEnderNac enderNac = new TCEnderNac();
                         enderNac.cMun = declaracao.Tomador.Endereco.CodigoMunicipio.ToString();
                         enderNac.CEP = declaracao.Tomador.Endereco.Cep.PadLeft(8, '0');
