@@ -1731,11 +1731,11 @@ namespace nfse_nacional_DPS_v1_00 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("1")]
-        NaoOptanteOptante,
+        NaoOptante,
         
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("2")]
-        OptanteMEIanteMEI,
+        OptanteMEI,
         
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("3")]

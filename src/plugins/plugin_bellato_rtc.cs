@@ -156,7 +156,7 @@ namespace plugins {
                 String opSimpNacional = objetoNFSe.infNFSe.DPS.infDPS.prest.regTrib.opSimpNac.ToString();
                 String SimpNacional = "";
                 switch (opSimpNacional) {
-                    case "NaoOptanteOptante":
+                    case "NaoOptante":
                         SimpNacional = "2";
                         break;
                     default:
@@ -253,7 +253,7 @@ namespace plugins {
                 String opSimpNacional = objetoNFSe.infNFSe.DPS.infDPS.prest.regTrib.opSimpNac.ToString();
                 String SimpNacional = "";
                 switch (opSimpNacional) {
-                    case "NaoOptanteOptante":
+                    case "NaoOptante":
                         SimpNacional = "2";
                         break;
                     default:
@@ -467,12 +467,12 @@ else {
                 // OptanteSimplesNacional 2 marks a non-optant (opSimpNAc 1). Otherwise the special
                 // regime decides: 5 gives MEI (2), and 6 or anything else gives ME/EPP (3).
                 if (declaracao.OptanteSimplesNacional.Equals((sbyte)2)) {
-                    dest.infDPS.prest.regTrib.opSimpNac = TSOpSimpNac.NaoOptanteOptante;
+                    dest.infDPS.prest.regTrib.opSimpNac = TSOpSimpNac.NaoOptante;
                     opSimpNAc = 1;
                 } else {
                     switch (declaracao.RegimeEspecialTributacao) {
                         case 5:
-                            dest.infDPS.prest.regTrib.opSimpNac = TSOpSimpNac.OptanteMEIanteMEI;
+                            dest.infDPS.prest.regTrib.opSimpNac = TSOpSimpNac.OptanteMEI;
                             opSimpNAc = 2;
                             break;
                         case 6:
