@@ -1126,7 +1126,7 @@ else {
             Log.WriteLine("Operacao: " + url);
             //URL https
             //Autenticacao via certificado valido
-            ServicePointManager.SecurityProtocol = (SecurityProtocolType)3072;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             // ServicePointManager is static, so this handler applies to every HTTPS request in the
             // process. It accepts a server certificate only when no SslPolicyErrors are reported.
             ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => {
@@ -1190,7 +1190,7 @@ else {
             Log.WriteLine("Operacao: " + url);
             //URL https
             //Autenticacao via certificado valido
-            ServicePointManager.SecurityProtocol = (SecurityProtocolType)3072;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) =>  {
                   
                 return sslPolicyErrors == SslPolicyErrors.None;
