@@ -128,10 +128,9 @@ namespace plugins {
             // field name goes down the decode path, and every other body, including an empty one,
             // becomes the E99 error reply.
             if (resposta.Contains("nfseXmlGZipB64")) {
-                nfse_jales_integracao.Modelo.ChaveAcesso resultado = new nfse_jales_integracao.Modelo.ChaveAcesso();
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(nfse_jales_integracao.Modelo.ChaveAcesso));
                 MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(resposta));
-                resultado = (nfse_jales_integracao.Modelo.ChaveAcesso)serializer.ReadObject(ms);
+                nfse_jales_integracao.Modelo.ChaveAcesso resultado = (nfse_jales_integracao.Modelo.ChaveAcesso)serializer.ReadObject(ms);
                 // The JSON field carries gzip-compressed XML encoded as Base64. Invalid Base64
                 // throws FormatException, and invalid gzip data throws from Unzip.
                 Byte[] b = Convert.FromBase64String(resultado.getNfseXmlGZipB64());
@@ -231,10 +230,9 @@ namespace plugins {
             resposta = TransmiteGET(url + "/" + chave_acesso, certificado);
             Log.WriteLine("RESPOSTA TRANSMITE \n" + resposta);
             if (resposta.Contains("nfseXmlGZipB64")) {
-                nfse_jales_integracao.Modelo.ChaveAcesso resultado = new nfse_jales_integracao.Modelo.ChaveAcesso();
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(nfse_jales_integracao.Modelo.ChaveAcesso));
                 MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(resposta));
-                resultado = (nfse_jales_integracao.Modelo.ChaveAcesso)serializer.ReadObject(ms);
+                nfse_jales_integracao.Modelo.ChaveAcesso resultado = (nfse_jales_integracao.Modelo.ChaveAcesso)serializer.ReadObject(ms);
                 Byte[] b = Convert.FromBase64String(resultado.getNfseXmlGZipB64());
 
                 
@@ -315,8 +313,7 @@ else {
             dest.versao = "1.01";
 
             DateTime dt = DateTime.Now;
-            string TimeZone = "zzz";
-            TimeZone = dt.ToString(TimeZone);
+            string TimeZone = dt.ToString("zzz");
 
             // pegando os dados do RPS
             for (int i = 0; i < orig.LoteRps.QuantidadeRps; i++) {
@@ -432,10 +429,7 @@ else {
                     dest.infDPS.prest.email = null;
                     dest.infDPS.prest.fone = null;
 
-                    dest.infDPS.prest.end = new TCEndereco();
                     dest.infDPS.prest.end = null;
-                    TCEnderNac enderNac = new TCEnderNac();
-                    enderNac = null;
 
                 } else {
                     dest.infDPS.prest = new TCInfoPrestador();
@@ -457,9 +451,6 @@ else {
                     enderNac.CEP = envio.ComplementoLote.DadosPrestador.Endereco.Cep.PadLeft(8, '0');
                     dest.infDPS.prest.end.Item = enderNac;
                 }
-
-                TCEnderExt endPrestadorExterior = new TCEnderExt();
-                endPrestadorExterior = null;
 
                 dest.infDPS.prest.regTrib = new TCRegTrib();
                 dest.infDPS.prest.regTrib.regApTribSNSpecified = false;
@@ -660,16 +651,11 @@ else {
                     dest.infDPS.serv.comExt.nRE = null;
                     dest.infDPS.serv.comExt.mdic = TSEnvMDIC.NaoEnviarParaMDIC;
                 }
-                dest.infDPS.serv.lsadppu = new TCLocacaoSublocacao();
                 dest.infDPS.serv.lsadppu = null;
-                dest.infDPS.serv.obra = new TCInfoObra();
                 dest.infDPS.serv.obra = null;
-                dest.infDPS.serv.atvEvento = new TCAtvEvento();
                 dest.infDPS.serv.atvEvento = null;
-                dest.infDPS.serv.explRod = new TCExploracaoRodoviaria();
                 dest.infDPS.serv.explRod = null;
 
-                dest.infDPS.serv.infoCompl = new TCInfoCompl();
                 dest.infDPS.serv.infoCompl = null;
 
                 // informações da tag infDPS
@@ -693,7 +679,6 @@ else {
                     dest.infDPS.valores.vDescCondIncond.vDescIncond = declaracao.Servico.Valores.DescontoIncondicionado > 0 ? declaracao.Servico.Valores.DescontoIncondicionado.ToString().Replace(",", ".") : null;
                     dest.infDPS.valores.vDescCondIncond.vDescCond = declaracao.Servico.Valores.DescontoCondicionado > 0 ? declaracao.Servico.Valores.DescontoCondicionado.ToString().Replace(",", ".") : null;
                 }
-                dest.infDPS.valores.vDedRed = new TCInfoDedRed();
                 dest.infDPS.valores.vDedRed = null;
                 dest.infDPS.valores.trib = new TCInfoTributacao();
                 dest.infDPS.valores.trib.tribMun = new TCTribMunicipal();
@@ -718,7 +703,6 @@ else {
                         dest.infDPS.valores.trib.tribMun.tribISSQN = TSTribISSQN.Item2;
                         break;
                 }
-                dest.infDPS.valores.trib.tribMun.BM = new TCBeneficioMunicipal();
                 dest.infDPS.valores.trib.tribMun.BM = null;
 
                 switch (declaracao.Servico.IssRetido) {
@@ -867,7 +851,7 @@ else {
                     // "30.00". Without it, the supplied ValorPis and ValorCofins are sent, while
                     // the same rates are still reported.
                     if (FunGenericas.BuscaComplementosConfigurador(envio.EnviarLoteRpsEnvio.LoteRps.CpfCnpj.Item, "calculaPisCofins").Equals("sim",StringComparison.OrdinalIgnoreCase)) {
-                        dest.infDPS.valores.trib.tribFed.piscofins.vBCPisCofins = declaracao.Servico.Valores.ValorServicos.ToString().Replace(",","."); ;
+                        dest.infDPS.valores.trib.tribFed.piscofins.vBCPisCofins = declaracao.Servico.Valores.ValorServicos.ToString().Replace(",",".");
                         dest.infDPS.valores.trib.tribFed.piscofins.pAliqPis = "0.65";
                         decimal vlr_pis = declaracao.Servico.Valores.ValorServicos * 0.65m / 100.0m;
                         dest.infDPS.valores.trib.tribFed.piscofins.vPis = vlr_pis.ToString("F2", CultureInfo.InvariantCulture);
@@ -1358,10 +1342,9 @@ else {
             resposta = TransmiteGET(url, certificado);
             Log.WriteLine("RESPOSTA \n" + resposta);
             if (resposta.Contains("nfseXmlGZipB64")) {
-                nfse_jales_integracao.Modelo.ChaveAcesso resultado = new nfse_jales_integracao.Modelo.ChaveAcesso();
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(nfse_jales_integracao.Modelo.ChaveAcesso));
                 MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(resposta));
-                resultado = (nfse_jales_integracao.Modelo.ChaveAcesso)serializer.ReadObject(ms);
+                nfse_jales_integracao.Modelo.ChaveAcesso resultado = (nfse_jales_integracao.Modelo.ChaveAcesso)serializer.ReadObject(ms);
                 Byte[] b = Convert.FromBase64String(resultado.getNfseXmlGZipB64());
 
 
