@@ -1024,7 +1024,7 @@ else {
         public nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TCEvento ConverteCancelarNfseEnvioV100(BeltaroCancelarNfseEnvio orig, String chave) {
             // One timestamp with local offset is shared by dhProc and dhEvento, so both carry the
             // same instant.
-            String TimeZone = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
+            String dataHora = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
             nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TCEvento dest = new nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TCEvento();
             dest.infEvento = new nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TCInfEvento();
 
@@ -1036,7 +1036,7 @@ else {
             dest.infEvento.ambGer = nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TSAmbGeradorEvt.SefinNacional;
             dest.infEvento.verAplic = "1.00";
             dest.infEvento.nSeqEvento = "001";
-            dest.infEvento.dhProc = TimeZone;
+            dest.infEvento.dhProc = dataHora;
             dest.infEvento.pedRegEvento.versao = "1.01";
             // A "p" in any letter case selects production. Everything else selects homologation.
             dest.infEvento.pedRegEvento.infPedReg.tpAmb = (orig.Ambiente.Equals("p", StringComparison.OrdinalIgnoreCase) ? nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TSTipoAmbiente.Item1 : nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TSTipoAmbiente.Item2);
@@ -1050,7 +1050,7 @@ else {
             tcCpfCnpj cnpjcpf = orig.CancelarNfseEnvio.Pedido.InfPedidoCancelamento.IdentificacaoNfse.CpfCnpj;
             dest.infEvento.pedRegEvento.infPedReg.Item = cnpjcpf.Item;
             dest.infEvento.pedRegEvento.infPedReg.ItemElementName = (cnpjcpf.ItemElementName == nfsetipos.ItemChoiceType.Cnpj ? nfse_nacional_eventos.nfse_nacional_eventos_v1_00.ItemChoiceType.CNPJAutor : nfse_nacional_eventos.nfse_nacional_eventos_v1_00.ItemChoiceType.CPFAutor);
-            dest.infEvento.pedRegEvento.infPedReg.dhEvento = TimeZone;
+            dest.infEvento.pedRegEvento.infPedReg.dhEvento = dataHora;
             dest.infEvento.pedRegEvento.infPedReg.verAplic = "1.00";
 
             nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TE101101 e101101 = new nfse_nacional_eventos.nfse_nacional_eventos_v1_00.TE101101 {
@@ -1068,7 +1068,7 @@ else {
         /// number.
         /// </summary>
         public nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TCEvento ConverteCancelarNfseEnvioV101(BeltaroCancelarNfseEnvio orig, String chave) {
-            String TimeZone = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
+            String dataHora = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
             nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TCEvento dest = new nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TCEvento();
             dest.infEvento = new nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TCInfEvento();
 
@@ -1080,7 +1080,7 @@ else {
             dest.infEvento.ambGer = nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TSAmbGeradorEvt.SefinNacional;
             dest.infEvento.verAplic = "1.00";
             dest.infEvento.nSeqEvento = "001";
-            dest.infEvento.dhProc = TimeZone;
+            dest.infEvento.dhProc = dataHora;
             dest.infEvento.pedRegEvento.versao = "1.01";
             dest.infEvento.pedRegEvento.infPedReg.tpAmb = (orig.Ambiente.Equals("p", StringComparison.OrdinalIgnoreCase) ? nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TSTipoAmbiente.Item1 : nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TSTipoAmbiente.Item2);
 
@@ -1092,7 +1092,7 @@ else {
             tcCpfCnpj cnpjcpf = orig.CancelarNfseEnvio.Pedido.InfPedidoCancelamento.IdentificacaoNfse.CpfCnpj;
             dest.infEvento.pedRegEvento.infPedReg.Item = cnpjcpf.Item;
             dest.infEvento.pedRegEvento.infPedReg.ItemElementName = (cnpjcpf.ItemElementName == nfsetipos.ItemChoiceType.Cnpj ? nfse_nacional_eventos.nfse_nacional_eventos_v1_01.ItemChoiceType.CNPJAutor : nfse_nacional_eventos.nfse_nacional_eventos_v1_01.ItemChoiceType.CPFAutor);
-            dest.infEvento.pedRegEvento.infPedReg.dhEvento = TimeZone;
+            dest.infEvento.pedRegEvento.infPedReg.dhEvento = dataHora;
             dest.infEvento.pedRegEvento.infPedReg.verAplic = "1.00";
 
             nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TE101101 e101101 = new nfse_nacional_eventos.nfse_nacional_eventos_v1_01.TE101101 {
